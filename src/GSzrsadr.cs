@@ -94,7 +94,7 @@ namespace Telvovio.SzrRuian.Server
 			
 			return (GInt32)Database.SQL.SelectCount(@"SELECT COUNT(*) " +
 			" FROM vas.szrsadr " +
-			" WHERE " + wb.Where);
+			" WHERE " + wb.Where, wb.Parameters);
 		}
 		#endregion Pocetadres
 

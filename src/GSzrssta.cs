@@ -40,7 +40,7 @@ namespace Telvovio.SzrRuian.Server
 				GWhereBuilder wb = VytvorWhere(filters);
 
 				this.FillDataTable(dt,
-					@"SELECT stat_kod, stat_nazev, cas_odpovedi, aktivita, dat_zmena, zmenu_prov FROM vas.szrssta szrssta WHERE ", wb, @" ORDER BY obec_kod"
+					@"SELECT stat_kod, stat_nazev, cas_odpovedi, aktivita, dat_zmena, zmenu_prov FROM vas.szrssta szrssta WHERE ", wb, @" ORDER BY stat_kod"
 					);
 			}
 			catch (Exception ex)
