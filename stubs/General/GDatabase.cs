@@ -53,14 +53,15 @@ namespace Telvovio.Support.Database
 
     public void Rollback()
     {
-      m_transakce?.Rollback();
+      if (m_spojeni?.FullState == ConnectionState.Open)
+        m_transakce?.Rollback();
       m_transakce = null;
     }
 
-    /// <summary>Odpojí; nepotvrzená práce se vrátí.</summary>
+    /// <summary>Odpojí; nepotvrzenou práci vrátí zavření spojení.</summary>
     public void Odpoj()
     {
-      Rollback();
+      m_transakce = null;
       m_spojeni?.Dispose();
       m_spojeni = null;
     }
