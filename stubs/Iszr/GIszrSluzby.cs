@@ -47,13 +47,13 @@ namespace Telvovio.Iszr.Server
     }
 
     /// <summary>Stav OK, nebo chyba s popisem, když prvek v registru není.</summary>
-    protected static OdpovedInfoType Info(object nalezeny, string prvek, object kod)
+    protected static OdpovedInfoType Info(object nalezeny, string prvek)
     {
       StatusType status = new StatusType { VysledekKod = VysledekKodType.OK };
       if (nalezeny == null)
       {
         status.VysledekKod = VysledekKodType.Error;
-        status.VysledekDetail = new[] { new VysledekDetailType { VysledekSubKod = "NENALEZENO", VysledekPopis = prvek + " " + kod + " v registru není." } };
+        status.VysledekDetail = new[] { new VysledekDetailType { VysledekSubKod = "NENALEZENO", VysledekPopis = prvek + " v registru není." } };
       }
       return new OdpovedInfoType { Status = status };
     }
@@ -69,10 +69,10 @@ namespace Telvovio.Iszr.Server
       return new T { OdpovedInfo = new OdpovedInfoType { IszrZadostId = id, Status = new StatusType { VysledekKod = VysledekKodType.OK } } };
     }
 
-    protected static bool VyzvedniZFronty(string id, out object odpoved)
+    protected static object VyzvedniZFronty(string id)
     {
-      odpoved = null;
-      return id != null && s_fronta.TryRemove(id, out odpoved);
+      s_fronta.TryRemove(id ?? "", out object odpoved);
+      return odpoved;
     }
 
     /// <summary>Položková adresa adresního místa, doplněná z objektu, části obce, ulice, obce a okresu.</summary>
@@ -137,7 +137,7 @@ namespace Telvovio.Iszr.Server
       DataType registr = Registr();
       int kod = zadost.Zadost.RuianCtiAdresu2Data.Kod;
       AdresniMistoIntType misto = Najdi(registr.AdresniMista, kod);
-      RuianCtiAdresu2ResponseType odpoved = new RuianCtiAdresu2ResponseType { OdpovedInfo = Info(misto, "Adresní místo", kod) };
+      RuianCtiAdresu2ResponseType odpoved = new RuianCtiAdresu2ResponseType { OdpovedInfo = Info(misto, "Adresní místo " + kod) };
       if (misto != null)
       {
         odpoved.RuianOdpoved = new RuianCtiAdresu2ResponseTypeRuianOdpoved
@@ -164,7 +164,7 @@ namespace Telvovio.Iszr.Server
         .ToArray();
       return Odpovez(new RuianVyhledejAdresuResponseType
       {
-        OdpovedInfo = Info(adresy, "", ""),
+        OdpovedInfo = Info(adresy, null),
         RuianOdpoved = new RuianVyhledejAdresuResponseTypeRuianOdpoved { RuianVyhledejAdresuDataResponse = new RuianVyhledejAdresuDataResponseType { Adresy = adresy } }
       });
     }
@@ -176,7 +176,7 @@ namespace Telvovio.Iszr.Server
     {
       int kod = zadost.Zadost.RuianCtiPrvekOkres2Data.Kod;
       OkresIntType okres = Najdi(Registr().Okresy, kod);
-      RuianCtiPrvekOkres2ResponseType odpoved = new RuianCtiPrvekOkres2ResponseType { OdpovedInfo = Info(okres, "Okres", kod) };
+      RuianCtiPrvekOkres2ResponseType odpoved = new RuianCtiPrvekOkres2ResponseType { OdpovedInfo = Info(okres, "Okres " + kod) };
       if (okres != null)
         odpoved.RuianOdpoved = new RuianCtiPrvekOkres2ResponseTypeRuianOdpoved { RuianCtiPrvekOkres2DataResponse = new RuianCtiPrvekOkres2DataResponseType { Okres = okres } };
       return Odpovez(odpoved);
@@ -191,7 +191,7 @@ namespace Telvovio.Iszr.Server
       DataType registr = Registr();
       int kod = zadost.Zadost.RuianCtiPrvekObec2Data.Kod;
       ObecIntType obec = Najdi(registr.Obce, kod);
-      RuianCtiPrvekObec2ResponseType odpoved = new RuianCtiPrvekObec2ResponseType { OdpovedInfo = Info(obec, "Obec", kod) };
+      RuianCtiPrvekObec2ResponseType odpoved = new RuianCtiPrvekObec2ResponseType { OdpovedInfo = Info(obec, "Obec " + kod) };
       if (obec != null)
       {
         PouIntType pou = Najdi(registr.Pou, obec.Pou?.Kod);
@@ -218,7 +218,7 @@ namespace Telvovio.Iszr.Server
     public IszrAsyncOdpovedZFrontyResponseTypeGINIS IszrAsyncOdpovedZFrontyParsed(IszrAsyncOdpovedZFrontyType zadost)
     {
       string id = zadost.Zadost.IszrAsyncOdpovedZFrontyData.IszrZadostId;
-      object odpoved = null;
+      object odpoved;
       if (!string.IsNullOrEmpty(m_config.WS_FakeResponseFile))
       {
         using (Stream stream = File.OpenRead(m_config.WS_FakeResponseFile))
@@ -228,9 +228,9 @@ namespace Telvovio.Iszr.Server
       }
       else
       {
-        VyzvedniZFronty(id, out odpoved);
+        odpoved = VyzvedniZFronty(id);
       }
-      OdpovedInfoType info = Info(odpoved, "Žádost", id);
+      OdpovedInfoType info = Info(odpoved, "Žádost " + id);
       info.IszrZadostId = id;
       return new IszrAsyncOdpovedZFrontyResponseTypeGINIS
       {
