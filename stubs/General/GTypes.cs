@@ -39,7 +39,6 @@ namespace Telvovio.General
   {
     public GInt16() { }
     public GInt16(int hodnota) { Value = checked((short)hodnota); }
-    public static GInt16 Null { get { return new GInt16(); } }
     public static GInt16 Parse(object hodnota) { return new GInt16(Convert.ToInt16(hodnota, CultureInfo.InvariantCulture)); }
     protected override short Preved(object hodnota) { return Convert.ToInt16(hodnota, CultureInfo.InvariantCulture); }
     public static implicit operator GInt16(short hodnota) { return new GInt16(hodnota); }
@@ -52,7 +51,6 @@ namespace Telvovio.General
   {
     public GInt32() { }
     public GInt32(int hodnota) { Value = hodnota; }
-    public static GInt32 Null { get { return new GInt32(); } }
     public static GInt32 Parse(object hodnota) { return new GInt32(Convert.ToInt32(hodnota, CultureInfo.InvariantCulture)); }
     protected override int Preved(object hodnota) { return Convert.ToInt32(hodnota, CultureInfo.InvariantCulture); }
     public static implicit operator GInt32(int hodnota) { return new GInt32(hodnota); }
@@ -67,7 +65,6 @@ namespace Telvovio.General
   {
     public GDecimal() { }
     public GDecimal(decimal hodnota) { Value = hodnota; }
-    public static GDecimal Null { get { return new GDecimal(); } }
     protected override decimal Preved(object hodnota) { return Convert.ToDecimal(hodnota, CultureInfo.InvariantCulture); }
     public static implicit operator GDecimal(decimal hodnota) { return new GDecimal(hodnota); }
     public static bool operator ==(GDecimal a, GDecimal b) { return Rovno(a, b); }
@@ -105,7 +102,6 @@ namespace Telvovio.General
     public GString(string hodnota) { Value = hodnota; }
     /// <summary>The length is the parameter's declared size; the database checks it.</summary>
     public GString(int maxLength) { }
-    public static GString Null { get { return new GString(); } }
     public string Value { get; set; }
     public string SourceColumn { get; set; }
     public bool IsNull { get { return Value == null; } }
