@@ -51,12 +51,16 @@ $$;
 
 -- Saves one address: the district, municipality, part, street and post office named by code (the
 -- name where given), and for an address place code above 0 the address row with the values as
--- given. a_dat_od, a_dat_do and a_aktivita are stored only with a_s_platnosti.
+-- given, but for a municipality code 0, taken from the stored part, and a district code 0, taken from
+-- that municipality. a_dat_od, a_dat_do and a_aktivita are stored only with a_s_platnosti.
 CREATE FUNCTION vas.szr_ruian_uloz(a_adresni_misto integer, a_cast_obce_kod integer, a_cast_obce_nazev varchar,
   a_cislo_domovni smallint, a_cislo_orientacni smallint, a_cislo_or_pismeno varchar, a_obec_kod integer, a_obec_nazev varchar,
   a_okres_kod smallint, a_okres_nazev varchar, a_posta_kod integer, a_posta_nazev varchar, a_staveb_objekt integer,
   a_typ_cis_dom_kod smallint, a_ulice_kod integer, a_ulice_nazev varchar, a_dat_od timestamp, a_dat_do timestamp,
   a_aktivita smallint, a_zmenu_prov varchar, a_s_platnosti boolean) RETURNS void LANGUAGE plpgsql AS $$
+DECLARE
+  v_obec_kod integer := a_obec_kod;
+  v_okres_kod smallint := a_okres_kod;
 BEGIN
   IF a_okres_kod > 0 THEN
     INSERT INTO vas.szrsokr AS t (okres_kod, okres_nazev, cs_okres_nazev, cas_odpovedi, dat_zmena, zmenu_prov)
@@ -93,9 +97,15 @@ BEGIN
         cas_odpovedi = LOCALTIMESTAMP, dat_zmena = LOCALTIMESTAMP, zmenu_prov = a_zmenu_prov;
   END IF;
   IF a_adresni_misto > 0 THEN
+    IF v_obec_kod = 0 AND a_cast_obce_kod > 0 THEN
+      v_obec_kod := COALESCE((SELECT obec_kod FROM vas.szrsobc WHERE cast_obce_kod = a_cast_obce_kod), 0);
+    END IF;
+    IF v_okres_kod = 0 THEN
+      v_okres_kod := COALESCE((SELECT okres_kod FROM vas.szrsobe WHERE obec_kod = v_obec_kod), 0);
+    END IF;
     INSERT INTO vas.szrsadr AS t (adresni_misto_kod, okres_kod, obec_kod, cast_obce_kod, ulice_kod, posta_kod, staveb_objekt_kod,
         typ_cis_dom_kod, cislo_domovni, cislo_orientacni, cislo_or_pismeno, cas_odpovedi, aktivita, dat_zmena, zmenu_prov, dat_od, dat_do)
-      VALUES (a_adresni_misto, a_okres_kod, a_obec_kod, a_cast_obce_kod, a_ulice_kod, a_posta_kod, a_staveb_objekt,
+      VALUES (a_adresni_misto, v_okres_kod, v_obec_kod, a_cast_obce_kod, a_ulice_kod, a_posta_kod, a_staveb_objekt,
         a_typ_cis_dom_kod, a_cislo_domovni, a_cislo_orientacni, a_cislo_or_pismeno, LOCALTIMESTAMP,
         CASE WHEN a_s_platnosti THEN a_aktivita ELSE 100 END, LOCALTIMESTAMP, a_zmenu_prov, a_dat_od, a_dat_do)
       ON CONFLICT (adresni_misto_kod) DO UPDATE SET okres_kod = EXCLUDED.okres_kod, obec_kod = EXCLUDED.obec_kod,

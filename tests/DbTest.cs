@@ -1,5 +1,7 @@
 using System;
+using System.Data;
 using System.IO;
+using System.Linq;
 using Npgsql;
 using Telvovio.General.ApplicationInterface;
 using Telvovio.General.ApplicationServer;
@@ -39,6 +41,11 @@ namespace Telvovio.SzrRuian.Tests
           return hodnota is DBNull ? null : hodnota;
         }
       }
+    }
+
+    protected static string Sloupec(DataTable tabulka, string sloupec)
+    {
+      return string.Join(",", tabulka.Rows.Cast<DataRow>().Select(r => r[sloupec]));
     }
 
     protected static string Data(string soubor)

@@ -1,7 +1,9 @@
 using System;
 using System.IO;
 using Telvovio.General;
+using Telvovio.General.ApplicationInterface;
 using Telvovio.Iszr.Interface;
+using Telvovio.SzrRuian.Interface;
 using Telvovio.SzrRuian.Server;
 using Xunit;
 
@@ -15,7 +17,7 @@ namespace Telvovio.SzrRuian.Tests
     [Fact]
     public void NactiZOfflineSouboru_UloziSouborAdresyAPrvky()
     {
-      Sql("INSERT INTO vas.szrsadr (adresni_misto_kod, aktivita) VALUES (80009, 100)");
+      Sql("INSERT INTO vas.szrsadr (adresni_misto_kod, aktivita, obec_kod) VALUES (80009, 100, 500002)");
       Sql("INSERT INTO vas.gincpar VALUES ('gin_iszr_stobj', '1')");
 
       Assert.Equal(4, new GRuianCommon().RuianNactiZOfflineSouboru(Data("20261201_ruian.xml"), true));
@@ -25,6 +27,10 @@ namespace Telvovio.SzrRuian.Tests
       Assert.Equal("60001:Náměstí Míru:500001 60002:Krátká:500001", Sql("SELECT string_agg(concat_ws(':', ulice_kod, ulice_nazev, obec_kod), ' ' ORDER BY ulice_kod) FROM vas.szrsuli"));
       Assert.Equal("80001:100:60001:41001:1:10:5:39601:70001 80002:900:60002:41001:2:11:0:39601:70002 "
         + "80003:500:0:41001:2:12:0:39601:70002:2020-06-30 80004:100:60002:41001:1:10:7:a:39601:70001 80009:900:2026-12-01", Sql(Adresy));
+      Assert.Equal("80001:500001:3701 80002:500001:3701 80003:500001:3701 80004:500001:3701 80009:500002",
+        Sql("SELECT string_agg(concat_ws(':', adresni_misto_kod, obec_kod, okres_kod), ' ' ORDER BY adresni_misto_kod) FROM vas.szrsadr"));
+      Assert.Equal("80001,80002,80003,80004", Sloupec(new GSzrsadr().SeznamAdres(null,
+        new[] { new GFilter<ColSzrsadr>(ColSzrsadr.obec_nazev, new GString("horni LHOTA")) }).Seznam, "adresni_misto_kod"));
       Assert.Equal("70001:5501:41001:123456789 70002:0:41001:0", Sql("SELECT string_agg(concat_ws(':', sobj_kod, mom_kod, cast_obce_kod, id_budovy_iskn), ' ' ORDER BY sobj_kod) FROM vas.szrsobj"));
       Assert.Equal("20261201_ruian.xml:0", Sql("SELECT concat_ws(':', soubor, vysl_zprac) FROM vas.szrlaru"));
       Assert.Null(Sql("SELECT dat_akt FROM vas.szrsakt"));

@@ -13,11 +13,6 @@ namespace Telvovio.SzrRuian.Tests
 {
   public class SeznamyTest : DbTest
   {
-    private static string Sloupec(DataTable tabulka, string sloupec)
-    {
-      return string.Join(",", tabulka.Rows.Cast<DataRow>().Select(r => r[sloupec]));
-    }
-
     private static void UlozAdresu(int kod, int obec, string obecNazev, int cast, string castNazev, int ulice, string uliceNazev)
     {
       new GRuianCommon().RuianUlozAdresu(new AdresaPolozkovaType
