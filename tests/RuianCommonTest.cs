@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using Telvovio.General;
-using Telvovio.General.ApplicationInterface;
 using Telvovio.Iszr.Interface;
 using Telvovio.SzrRuian.Interface;
 using Telvovio.SzrRuian.Server;
