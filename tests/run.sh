@@ -8,8 +8,12 @@ if ! command -v pg_ctlcluster >/dev/null || [ -z "$(ls /usr/lib/postgresql 2>/de
 fi
 verze=$(ls /usr/lib/postgresql | sort -n | tail -1)
 pg_lsclusters -h | grep -q "^$verze main" || pg_createcluster "$verze" main
-pg_ctlcluster "$verze" main start 2>/dev/null || true
-port=$(pg_lsclusters -h | awk -v v="$verze" '$1 == v && $2 == "main" { print $3 }')
+read -r port stav < <(pg_lsclusters -h | awk -v v="$verze" '$1 == v && $2 == "main" { print $3, $4 }')
+if [ "$stav" != online ]; then
+  # A server killed with the session leaves its socket's lock file, and a new one won't start beside it.
+  rm -f "/var/run/postgresql/.s.PGSQL.$port.lock"
+  pg_ctlcluster "$verze" main start
+fi
 psql_postgres() { runuser -u postgres -- psql -q -p "$port" -v ON_ERROR_STOP=1 "$@"; }
 psql_postgres -tc "SELECT 1 FROM pg_roles WHERE rolname = 'szr'" | grep -q 1 \
   || psql_postgres -c "CREATE ROLE szr LOGIN SUPERUSER PASSWORD 'szr'"
