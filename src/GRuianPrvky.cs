@@ -50,9 +50,10 @@ namespace Telvovio.SzrRuian.Server
 			foreach (GSzrsokrDataset.SeznamRow row in dt.Rows)
 			{
 				iszrResponse = CtiPrvekOkresAsync(row.iszr_id);
-				// An empty answer has no RuianOdpoved, so this line throws for any district whose
-				// answer was not ready or did not succeed.
-				row.vusc_kod = new Telvovio.General.GInt16(iszrResponse.RuianOdpoved.RuianCtiPrvekOkres2DataResponse.Okres.Vusc.Kod);
+				// An empty answer has no RuianOdpoved: a district whose answer was not ready or did
+				// not succeed keeps the higher unit code it was loaded with.
+				if (iszrResponse.RuianOdpoved != null)
+					row.vusc_kod = new Telvovio.General.GInt16(iszrResponse.RuianOdpoved.RuianCtiPrvekOkres2DataResponse.Okres.Vusc.Kod);
 			}
 
 			//save to db
@@ -259,8 +260,8 @@ namespace Telvovio.SzrRuian.Server
                     ReinitServerContext();
 
                 // Only rows with a positive code whose zmenu_prov equals the fixed marker are
-                // loaded.
-                FillDataTable(retDbl, "SELECT obec_kod, obec_nazev, okres_kod, pou_kod, cas_odpovedi, aktivita, dat_zmena, zmenu_prov FROM vas.szrsobe szrsobe WHERE szrsobe.obec_kod > 0 and szrsobe.zmenu_prov = '0000SZ000007'  ORDER BY obec_kod", new IGDbType[] { });
+                // loaded, with the higher unit code of their district for the orp.
+                FillDataTable(retDbl, "SELECT obec_kod, obec_nazev, okres_kod, pou_kod, (SELECT vusc_kod FROM vas.szrsokr szrsokr WHERE szrsokr.okres_kod = szrsobe.okres_kod) vusc_kod, cas_odpovedi, aktivita, dat_zmena, zmenu_prov FROM vas.szrsobe szrsobe WHERE szrsobe.obec_kod > 0 and szrsobe.zmenu_prov = '0000SZ000007'  ORDER BY obec_kod", new IGDbType[] { });
             }
             catch (Exception ex)
             {

@@ -168,19 +168,17 @@ namespace Telvovio.SzrRuian.Server
                 if (adresaVysl.RuianOdpoved == null)
                 {
                     m_sErrInfoTxt = adresaVysl.OdpovedInfo.Status.VysledekKod.ToString();
-                    // Assumes VysledekDetail has at least one item; an empty or null array throws
-                    // and becomes GException.
-                    if (adresaVysl.OdpovedInfo.Status.VysledekDetail[0] != null)
+                    // Only the first detail item, when there is one, adds its sub-code and text.
+                    if (adresaVysl.OdpovedInfo.Status.VysledekDetail?.Length > 0 && adresaVysl.OdpovedInfo.Status.VysledekDetail[0] != null)
                     {
                         m_sErrInfoTxt = m_sErrInfoTxt + " " + adresaVysl.OdpovedInfo.Status.VysledekDetail[0].VysledekSubKod.ToString();
                     }
-                    if (adresaVysl.OdpovedInfo.Status.VysledekDetail[0] != null)
+                    if (adresaVysl.OdpovedInfo.Status.VysledekDetail?.Length > 0 && adresaVysl.OdpovedInfo.Status.VysledekDetail[0] != null)
                     {
                         if (adresaVysl.OdpovedInfo.Status.VysledekDetail[0].VysledekPopis != null)
                         {
                             m_sErrInfoTxt = m_sErrInfoTxt + " " + adresaVysl.OdpovedInfo.Status.VysledekDetail[0].VysledekPopis.ToString();
                         }
-                        m_sErrInfoTxt = m_sErrInfoTxt + " " + adresaVysl.OdpovedInfo.Status.VysledekDetail[0].VysledekSubKod.ToString();
                     }
                 }
                 else
@@ -261,9 +259,8 @@ namespace Telvovio.SzrRuian.Server
                 }
             } while (retryNo < 5);
 
-            // If all five attempts returned null without throwing, vysl is still null here and
-            // this dereference throws.
-            if (null == vysl.ObjectResults)
+            // If all five attempts returned null without throwing, there is no result either.
+            if (null == vysl || null == vysl.ObjectResults)
             {
                 return null;
             }
@@ -515,8 +512,8 @@ namespace Telvovio.SzrRuian.Server
             {
                 name = "Nezdařilo se získat seznam změn pomocí WS SZR.";
                 Telvovio.Iszr.Interface.RuianSouboryZmenResponseType mainTypeSync = GetAsyncResponseSeznamZmen(config, zadostId);
-                // No usable answer gives an empty array, not an exception; the status text built
-                // below is not returned.
+                // No usable answer is an error: the status text built below is thrown and
+                // reported under the current name.
                 if (mainTypeSync == null || mainTypeSync.RuianOdpoved == null)
                 {
                     string infoKontrolaZipu = "";
@@ -541,7 +538,7 @@ namespace Telvovio.SzrRuian.Server
                         }
                     }
                     
-                    name = "";
+                    throw new Exception(infoKontrolaZipu);
                 }
                 else
                 {

@@ -57,32 +57,40 @@ namespace Telvovio.SzrRuian.Tests
     [Fact]
     public void CtiOkresy_DoplniVyssiUzemniCelky()
     {
-      Sql("INSERT INTO vas.szrsokr (okres_kod, okres_nazev) VALUES (3701, 'Písek'), (3702, 'Strakonice')");
+      Sql("INSERT INTO vas.szrsokr (okres_kod, okres_nazev, vusc_kod) VALUES (3701, 'Písek', NULL), (3702, 'Strakonice', NULL), (3799, 'Mimo registr', 40)");
       GRuianPrvky prvky = new GRuianPrvky();
       prvky.SetConfig(Konfigurace(false));
       Assert.Equal("ok", prvky.CtiOkresy());
-      Assert.Equal("3701:35 3702:36", Sql("SELECT string_agg(concat_ws(':', okres_kod, vusc_kod), ' ' ORDER BY okres_kod) FROM vas.szrsokr"));
+      Assert.Equal("3701:35 3702:36 3799:40", Sql("SELECT string_agg(concat_ws(':', okres_kod, vusc_kod), ' ' ORDER BY okres_kod) FROM vas.szrsokr"));
     }
 
     [Fact]
     public void CtiObce_DoplniPouAOrpObciSeZnackouNacteni()
     {
-      Sql("INSERT INTO vas.szrsobe (obec_kod, obec_nazev, zmenu_prov) VALUES (500001, 'Horní Lhota', '0000SZ000007'), (500003, 'Písek', 'JINY'), (500009, 'Neznámá', '0000SZ000007')");
+      Sql("INSERT INTO vas.szrsokr (okres_kod, okres_nazev, vusc_kod) VALUES (3701, 'Písek', 35)");
+      Sql("INSERT INTO vas.szrsobe (obec_kod, obec_nazev, okres_kod, zmenu_prov) VALUES (500001, 'Horní Lhota', 3701, '0000SZ000007'), (500003, 'Písek', 3701, 'JINY'), (500009, 'Neznámá', NULL, '0000SZ000007')");
       GRuianPrvky prvky = new GRuianPrvky();
       prvky.SetConfig(Konfigurace(false));
       Assert.Equal("ok", prvky.CtiObce());
       Assert.Equal("500001:2011 500003 500009", Sql("SELECT string_agg(concat_ws(':', obec_kod, pou_kod), ' ' ORDER BY obec_kod) FROM vas.szrsobe"));
       Assert.Equal("2011:Mirotice:3111:500001", Sql("SELECT concat_ws(':', pou_kod, pou_nazev, orp_kod, obec_kod) FROM vas.szrspou"));
-      Assert.Equal("3111:Písek:500003", Sql("SELECT concat_ws(':', orp_kod, orp_nazev, obec_kod) FROM vas.szrsorp"));
+      Assert.Equal("3111:Písek:35:500003", Sql("SELECT concat_ws(':', orp_kod, orp_nazev, vusc_kod, obec_kod) FROM vas.szrsorp"));
     }
 
     [Fact]
-    public void RuianVyzvednoutZmeny_SeraditAdresySouboruNeznameIdDaPrazdnePole()
+    public void RuianVyzvednoutZmeny_SeraditAdresySouboruChybuBranyOhlasi()
     {
       GRuianServices sluzby = new GRuianServices();
       Assert.Equal(new[] { "https://soubory.example/20261201_ZZ.xml.zip", "https://soubory.example/20261202_ZZ.xml.zip", "https://soubory.example/20261203_ZZ.xml.zip" },
         sluzby.RuianVyzvednoutZmeny(Data("souboryZmen.xml"), ""));
-      Assert.Empty(sluzby.RuianVyzvednoutZmeny("", "neznama-zadost"));
+      Assert.Equal(21900008, Assert.Throws<GException>(() => sluzby.RuianVyzvednoutZmeny("", "neznama-zadost")).Code);
+
+      string chyba = Path.GetTempFileName();
+      File.WriteAllText(chyba, "<RuianSouboryZmenResponseType><OdpovedInfo><Status><VysledekKod>Error</VysledekKod><VysledekDetail>"
+        + "<VysledekDetailType><VysledekSubKod>CORE.1</VysledekSubKod><VysledekPopis>Soubor změn není.</VysledekPopis></VysledekDetailType>"
+        + "</VysledekDetail></Status></OdpovedInfo></RuianSouboryZmenResponseType>");
+      GException vyjimka = Assert.Throws<GException>(() => sluzby.RuianVyzvednoutZmeny(chyba, ""));
+      Assert.Equal("Ověření proběhlo s výsledkem Error (CORE.1)\r\nSoubor změn není.", vyjimka.InnerException.Message);
     }
 
     [Fact]
