@@ -411,8 +411,7 @@ namespace Telvovio.SzrRuian.Server
                     21900014,
                     aP.AdresniMistoKod.ToString());
               }
-              if (temp.Data.AdresniMista[pos].CisloOrientacniPismeno != null
-                  && dsA.Seznam[0].cislo_or_pismeno.ToString() != ""
+              if (dsA.Seznam[0].cislo_or_pismeno.ToString() != ""
                   && temp.Data.AdresniMista[pos].CisloOrientacniPismeno == null)
               {
                 throw new GException(
@@ -433,8 +432,7 @@ namespace Telvovio.SzrRuian.Server
                 }
               }
 
-              if (temp.Data.AdresniMista[pos].CisloOrientacniPismeno == null
-                && temp.Data.AdresniMista[pos].CisloOrientacniPismeno != null
+              if (temp.Data.AdresniMista[pos].CisloOrientacniPismeno != null
                 && dsA.Seznam[0].cislo_or_pismeno.ToString() !=
                  temp.Data.AdresniMista[pos].CisloOrientacniPismeno.ToString())
               {
