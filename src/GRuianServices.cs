@@ -172,9 +172,6 @@ namespace Telvovio.SzrRuian.Server
                     if (adresaVysl.OdpovedInfo.Status.VysledekDetail?.Length > 0 && adresaVysl.OdpovedInfo.Status.VysledekDetail[0] != null)
                     {
                         m_sErrInfoTxt = m_sErrInfoTxt + " " + adresaVysl.OdpovedInfo.Status.VysledekDetail[0].VysledekSubKod.ToString();
-                    }
-                    if (adresaVysl.OdpovedInfo.Status.VysledekDetail?.Length > 0 && adresaVysl.OdpovedInfo.Status.VysledekDetail[0] != null)
-                    {
                         if (adresaVysl.OdpovedInfo.Status.VysledekDetail[0].VysledekPopis != null)
                         {
                             m_sErrInfoTxt = m_sErrInfoTxt + " " + adresaVysl.OdpovedInfo.Status.VysledekDetail[0].VysledekPopis.ToString();
