@@ -9,12 +9,6 @@ using Telvovio.Iszr.Server;
 
 namespace Telvovio.SzrRuian.Server
 {
-  using System.Collections.Generic;
-  using Telvovio.General;
-  using Telvovio.General.ApplicationInterface;
-  using Telvovio.General.ApplicationServer;
-  using Telvovio.Iszr.Interface;
-  using Telvovio.SzrRuian.Interface;
   /// <summary>
   /// Server logic for loading address register exchange files and for reading and writing the
   /// stored address data.
@@ -61,8 +55,7 @@ namespace Telvovio.SzrRuian.Server
     /// </summary>
     public int RuianNactiZOfflineSouboru(string soubor, bool aktDatAkt)
     {
-      int pocet = 0;
-      pocet = RuianNactiZOfflineSouboru(soubor);
+      int pocet = RuianNactiZOfflineSouboru(soubor);
       //zapsat soubor jako nacteny
       GSzrlaru szrlaru = new GSzrlaru();
       // The file is recorded only after the whole load has succeeded.
@@ -115,31 +108,29 @@ namespace Telvovio.SzrRuian.Server
     public int RuianNactiZOfflineSouboru(string soubor)
     {
       int pocet = 0;
-      GIszrVymennyFormat obec = new GIszrVymennyFormat();
-      Telvovio.Iszr.Interface.VymennyFormat.CastObceIntType castObce = new Telvovio.Iszr.Interface.VymennyFormat.CastObceIntType();
-      Telvovio.Iszr.Interface.VymennyFormat.ObecIntType obec1 = new Telvovio.Iszr.Interface.VymennyFormat.ObecIntType();
-      Telvovio.Iszr.Interface.VymennyFormat.ZaniklyPrvekType zaniklyPrv = new Telvovio.Iszr.Interface.VymennyFormat.ZaniklyPrvekType();
+      GIszrVymennyFormat nacitac = new GIszrVymennyFormat();
+      Telvovio.Iszr.Interface.VymennyFormat.CastObceIntType castObce;
+      Telvovio.Iszr.Interface.VymennyFormat.ZaniklyPrvekType zaniklyPrv;
       System.Collections.Generic.Dictionary<int, Telvovio.Iszr.Interface.VymennyFormat.CastObceIntType> dicCastObce = new Dictionary<int, Iszr.Interface.VymennyFormat.CastObceIntType>();
       System.Collections.Generic.Dictionary<int, int> dicTypCisDom = new Dictionary<int, int>();
       System.Collections.Generic.Dictionary<int, string> dicCObce = new Dictionary<int, string>();
       System.IO.Stream stream = System.IO.File.OpenRead(soubor);
       try
       {
-        Telvovio.Iszr.Interface.VymennyFormat.VymennyFormatType temp = obec.LoadVymennyFormat(stream);
+        Telvovio.Iszr.Interface.VymennyFormat.VymennyFormatType vymennyFormat = nacitac.LoadVymennyFormat(stream);
         //nejdrive zpracujeme zanikle prvky, v dalsich cyklech se pak nastavi nove aktivity
-        if (temp.Data.ZaniklePrvky != null)
+        if (vymennyFormat.Data.ZaniklePrvky != null)
         {
           // Without a header, defunct address places are only set to 900, and dat_do is left as
           // stored.
           GDate platnoDo = GDate.Null;
-          if (temp.Hlavicka != null)
+          if (vymennyFormat.Hlavicka != null)
           {
-            GDate platnoOd = temp.Hlavicka.Datum;
-            platnoDo = temp.Hlavicka.Datum;
+            platnoDo = vymennyFormat.Hlavicka.Datum;
           }
-          for (int i = 0; i < temp.Data.ZaniklePrvky.Length; i++)
+          for (int i = 0; i < vymennyFormat.Data.ZaniklePrvky.Length; i++)
           {
-            zaniklyPrv = temp.Data.ZaniklePrvky[i];
+            zaniklyPrv = vymennyFormat.Data.ZaniklePrvky[i];
             //zanikle adresni misto nastavime jako neaktivni
             if (zaniklyPrv.TypPrvkuKod == Telvovio.Iszr.Interface.VymennyFormat.TypPrvkuType.AD)
             {
@@ -151,83 +142,83 @@ namespace Telvovio.SzrRuian.Server
             }
           }
         }
-        if (temp.Data.Obce != null)
+        if (vymennyFormat.Data.Obce != null)
         {
           //obce
-          for (int pos = 0; pos < temp.Data.Obce.Length; pos++)
+          for (int pos = 0; pos < vymennyFormat.Data.Obce.Length; pos++)
           {
             Telvovio.Iszr.Interface.AdresaPolozkovaType aP = new Iszr.Interface.AdresaPolozkovaType();
             // A null entry is still passed on as an empty address record.
-            if (temp.Data.Obce[pos] != null)
+            if (vymennyFormat.Data.Obce[pos] != null)
             {
-              aP.ObecKod = temp.Data.Obce[pos].Kod;
-              aP.ObecNazev = temp.Data.Obce[pos].Nazev;
-              if (temp.Data.Obce[pos].Okres != null && temp.Data.Obce[pos].Okres.KodSpecified)
-                aP.OkresKod = temp.Data.Obce[pos].Okres.Kod;
+              aP.ObecKod = vymennyFormat.Data.Obce[pos].Kod;
+              aP.ObecNazev = vymennyFormat.Data.Obce[pos].Nazev;
+              if (vymennyFormat.Data.Obce[pos].Okres != null && vymennyFormat.Data.Obce[pos].Okres.KodSpecified)
+                aP.OkresKod = vymennyFormat.Data.Obce[pos].Okres.Kod;
             }
             this.RuianUlozAdresu(aP);
           }
         }
         //a cast obce
-        if (temp.Data.CastiObci != null)
+        if (vymennyFormat.Data.CastiObci != null)
         {
-          for (int pos = 0; pos < temp.Data.CastiObci.Length; pos++)
+          for (int pos = 0; pos < vymennyFormat.Data.CastiObci.Length; pos++)
           {
             Telvovio.Iszr.Interface.AdresaPolozkovaType aP = new Iszr.Interface.AdresaPolozkovaType();
-            if (temp.Data.CastiObci[pos] != null)
+            if (vymennyFormat.Data.CastiObci[pos] != null)
             {
-              aP.CastObceKod = temp.Data.CastiObci[pos].Kod;
-              aP.CastObceNazev = temp.Data.CastiObci[pos].Nazev;
+              aP.CastObceKod = vymennyFormat.Data.CastiObci[pos].Kod;
+              aP.CastObceNazev = vymennyFormat.Data.CastiObci[pos].Nazev;
               // Every part of a municipality must carry its Obec; a null one throws.
-              aP.ObecKod = temp.Data.CastiObci[pos].Obec.Kod;
+              aP.ObecKod = vymennyFormat.Data.CastiObci[pos].Obec.Kod;
               //poznamenat si kody castiobci, nazvy
-              dicCObce.Add(temp.Data.CastiObci[pos].Kod, temp.Data.CastiObci[pos].Nazev);
+              dicCObce.Add(vymennyFormat.Data.CastiObci[pos].Kod, vymennyFormat.Data.CastiObci[pos].Nazev);
             }
             this.RuianUlozAdresu(aP);
           }
         }
 
-        if (temp.Data.Ulice != null)
+        if (vymennyFormat.Data.Ulice != null)
         {
-          for (int pos = 0; pos < temp.Data.Ulice.Length; pos++)
+          for (int pos = 0; pos < vymennyFormat.Data.Ulice.Length; pos++)
           {
             Telvovio.Iszr.Interface.AdresaPolozkovaType aP = new Iszr.Interface.AdresaPolozkovaType();
-            if (temp.Data.Ulice[pos] != null)
+            if (vymennyFormat.Data.Ulice[pos] != null)
             {
-              aP.UliceKod = temp.Data.Ulice[pos].Kod;
-              aP.UliceNazev = temp.Data.Ulice[pos].Nazev;
-              aP.ObecKod = temp.Data.Ulice[pos].Obec.Kod;
+              aP.UliceKod = vymennyFormat.Data.Ulice[pos].Kod;
+              aP.UliceNazev = vymennyFormat.Data.Ulice[pos].Nazev;
+              aP.ObecKod = vymennyFormat.Data.Ulice[pos].Obec.Kod;
             }
             this.RuianUlozAdresu(aP);
           }
         }
-        if (temp.Data.StavebniObjekty != null)
+        if (vymennyFormat.Data.StavebniObjekty != null)
         {
           int sobjKod; //kod stavebniho objektu
           // Building data are stored only when the database parameter is exactly "1". Any other
           // value, or a missing parameter (default "0"), skips them.
           bool saveSobjData = Configuration.GetDatabaseParameter("gin_iszr_stobj", "0") == "1";
-          for (int pos = 0; pos < temp.Data.StavebniObjekty.Length; pos++)
+          for (int pos = 0; pos < vymennyFormat.Data.StavebniObjekty.Length; pos++)
           {
             GInt32 cObceKod = new GInt32(0);
             Telvovio.Iszr.Interface.AdresaPolozkovaType aP = new Iszr.Interface.AdresaPolozkovaType();
-            if (temp.Data.StavebniObjekty[pos] != null)
+            if (vymennyFormat.Data.StavebniObjekty[pos] != null)
             {
-              sobjKod = temp.Data.StavebniObjekty[pos].Kod;
+              sobjKod = vymennyFormat.Data.StavebniObjekty[pos].Kod;
               // If the file lists a building code more than once, the first occurrence wins, both
               // here and in dicCastObce.
-              if (temp.Data.StavebniObjekty[pos].TypStavebnihoObjektuKodSpecified && !dicTypCisDom.ContainsKey(sobjKod))
+              if (vymennyFormat.Data.StavebniObjekty[pos].TypStavebnihoObjektuKodSpecified && !dicTypCisDom.ContainsKey(sobjKod))
               {
-                dicTypCisDom.Add(sobjKod, temp.Data.StavebniObjekty[pos].TypStavebnihoObjektuKod);
+                dicTypCisDom.Add(sobjKod, vymennyFormat.Data.StavebniObjekty[pos].TypStavebnihoObjektuKod);
               }
 
-              if (temp.Data.StavebniObjekty[pos].CastObce != null)
+              if (vymennyFormat.Data.StavebniObjekty[pos].CastObce != null)
               {
-                if (temp.Data.StavebniObjekty[pos].CastObce.KodSpecified)
+                if (vymennyFormat.Data.StavebniObjekty[pos].CastObce.KodSpecified)
                 {
                   // When the part code is not specified, 0 is passed to UlozStavebniObjekt.
-                  cObceKod = (GInt32)temp.Data.StavebniObjekty[pos].CastObce.Kod;
-                  castObce = temp.Data.StavebniObjekty[pos].CastObce;
+                  cObceKod = vymennyFormat.Data.StavebniObjekty[pos].CastObce.Kod;
+                  castObce = vymennyFormat.Data.StavebniObjekty[pos].CastObce;
 
                   if (!dicCastObce.ContainsKey(sobjKod))
                     dicCastObce.Add(sobjKod, castObce);
@@ -235,29 +226,28 @@ namespace Telvovio.SzrRuian.Server
               }
               if (saveSobjData)
               {
-                GInt32 gInt = (GInt32)0;
-                GDecimal gisknId = (GDecimal)0;
-                if (temp.Data.StavebniObjekty[pos].Momc != null)
+                GInt32 momcKod = 0;
+                GDecimal gisknId = 0;
+                if (vymennyFormat.Data.StavebniObjekty[pos].Momc != null)
                 {
-                  if (temp.Data.StavebniObjekty[pos].Momc.KodSpecified)
+                  if (vymennyFormat.Data.StavebniObjekty[pos].Momc.KodSpecified)
                   {
-                    gInt = (GInt32)temp.Data.StavebniObjekty[pos].Momc.Kod;
+                    momcKod = vymennyFormat.Data.StavebniObjekty[pos].Momc.Kod;
                   }
                 }
-                if (temp.Data.StavebniObjekty[pos].IsknBudovaIdSpecified)
+                if (vymennyFormat.Data.StavebniObjekty[pos].IsknBudovaIdSpecified)
                 {
-                  gisknId = (GDecimal)(decimal)temp.Data.StavebniObjekty[pos].IsknBudovaId;
+                  gisknId = vymennyFormat.Data.StavebniObjekty[pos].IsknBudovaId;
                 }
-                this.UlozStavebniObjekt((GInt32)sobjKod, gInt, cObceKod, gisknId);
+                this.UlozStavebniObjekt(sobjKod, momcKod, cObceKod, gisknId);
 
               }
             }
           }
         }
-        if (temp.Data.AdresniMista != null)
+        if (vymennyFormat.Data.AdresniMista != null)
         {
-          int pocetAdres = 0;
-          pocetAdres = temp.Data.AdresniMista.Length;
+          int pocetAdres = vymennyFormat.Data.AdresniMista.Length;
           for (int pos = 0; pos < pocetAdres; pos++)
           {
             GDateTime platnostOd = GDateTime.Null;
@@ -270,22 +260,22 @@ namespace Telvovio.SzrRuian.Server
             Telvovio.Iszr.Interface.AdresaPolozkovaType aP = new Iszr.Interface.AdresaPolozkovaType();
             // Every address place must carry a StavebniObjekt, because it is dereferenced below
             // without a null check.
-            aP.AdresniMistoKod = temp.Data.AdresniMista[pos].Kod;
-            if (temp.Data.AdresniMista[pos].Nespravny)
+            aP.AdresniMistoKod = vymennyFormat.Data.AdresniMista[pos].Kod;
+            if (vymennyFormat.Data.AdresniMista[pos].Nespravny)
               aktivita = new GInt16(900);
-            if (temp.Data.AdresniMista[pos].PlatiOdSpecified)
-              platnostOd = new GDateTime(temp.Data.AdresniMista[pos].PlatiOd);
-            if (temp.Data.AdresniMista[pos].PlatiDoSpecified)
+            if (vymennyFormat.Data.AdresniMista[pos].PlatiOdSpecified)
+              platnostOd = new GDateTime(vymennyFormat.Data.AdresniMista[pos].PlatiOd);
+            if (vymennyFormat.Data.AdresniMista[pos].PlatiDoSpecified)
             {
-              platnostDo = new GDateTime(temp.Data.AdresniMista[pos].PlatiDo);
+              platnostDo = new GDateTime(vymennyFormat.Data.AdresniMista[pos].PlatiDo);
               if (aktivita == new GInt16(100))
                 if (platnostDo < DateTime.Now)
                   aktivita = new GInt16(500);
             }
             //kod casti obce.. pokud ho nemame dopsat jeste kod a nazev...
             if (aP.CastObceKod == 0)
-            if (temp.Data.AdresniMista[pos].StavebniObjekt.KodSpecified )                            
-            if ( dicCastObce.TryGetValue(temp.Data.AdresniMista[pos].StavebniObjekt.Kod, out castObce))                            
+            if (vymennyFormat.Data.AdresniMista[pos].StavebniObjekt.KodSpecified )                            
+            if ( dicCastObce.TryGetValue(vymennyFormat.Data.AdresniMista[pos].StavebniObjekt.Kod, out castObce))                            
             if (castObce.KodSpecified)
             {
                 aP.CastObceKod = castObce.Kod;
@@ -298,40 +288,40 @@ namespace Telvovio.SzrRuian.Server
                 }
               }
             }
-            aP.CisloDomovni = temp.Data.AdresniMista[pos].CisloDomovni;
-            aP.CisloOrientacni = temp.Data.AdresniMista[pos].CisloOrientacni;
-            aP.CisloOrientacniPismeno = temp.Data.AdresniMista[pos].CisloOrientacniPismeno;
+            aP.CisloDomovni = vymennyFormat.Data.AdresniMista[pos].CisloDomovni;
+            aP.CisloOrientacni = vymennyFormat.Data.AdresniMista[pos].CisloOrientacni;
+            aP.CisloOrientacniPismeno = vymennyFormat.Data.AdresniMista[pos].CisloOrientacniPismeno;
 
             bool typCisDomoExistuje = false;  
             int typCisDomoKod;
 
             // The house-number type comes from the building section of this file. If it is not
             // found there, it falls back to the type already stored for the address (see below).
-            if (temp.Data.AdresniMista[pos].StavebniObjekt.KodSpecified)
-              if (dicTypCisDom.TryGetValue(temp.Data.AdresniMista[pos].StavebniObjekt.Kod, out typCisDomoKod))            
+            if (vymennyFormat.Data.AdresniMista[pos].StavebniObjekt.KodSpecified)
+              if (dicTypCisDom.TryGetValue(vymennyFormat.Data.AdresniMista[pos].StavebniObjekt.Kod, out typCisDomoKod))            
               {
                 aP.TypCislaDomovnihoKod = typCisDomoKod;
                 typCisDomoExistuje = true;
               }
 
-            aP.PostaKod = temp.Data.AdresniMista[pos].Psc;
-            aP.StavebniObjektKod = temp.Data.AdresniMista[pos].StavebniObjekt.Kod;
-            if (temp.Data.AdresniMista[pos].Ulice != null)
+            aP.PostaKod = vymennyFormat.Data.AdresniMista[pos].Psc;
+            aP.StavebniObjektKod = vymennyFormat.Data.AdresniMista[pos].StavebniObjekt.Kod;
+            if (vymennyFormat.Data.AdresniMista[pos].Ulice != null)
             {
-              if (temp.Data.AdresniMista[pos].Ulice.KodSpecified)
+              if (vymennyFormat.Data.AdresniMista[pos].Ulice.KodSpecified)
               {
-                aP.UliceKod = temp.Data.AdresniMista[pos].Ulice.Kod;
-                aP.UliceNazev = temp.Data.AdresniMista[pos].Ulice.Nazev;
-                aP.UliceKodSpecified = temp.Data.AdresniMista[pos].Ulice.KodSpecified;
+                aP.UliceKod = vymennyFormat.Data.AdresniMista[pos].Ulice.Kod;
+                aP.UliceNazev = vymennyFormat.Data.AdresniMista[pos].Ulice.Nazev;
+                aP.UliceKodSpecified = vymennyFormat.Data.AdresniMista[pos].Ulice.KodSpecified;
               }
             }
-            if (!temp.Data.AdresniMista[pos].PscSpecified)
-                aP.PostaKod = temp.Data.AdresniMista[pos].Psc;
+            if (!vymennyFormat.Data.AdresniMista[pos].PscSpecified)
+                aP.PostaKod = vymennyFormat.Data.AdresniMista[pos].Psc;
             //kontrola existence ulice -> aktualizace ulic
            if (aP.UliceKod != 0 && !this.ExistujeUlice(aP.UliceKod))
             {
               GRuianServices services = new GRuianServices();
-              if (!services.NactiDleAdresaKod(aP.AdresniMistoKod, (string)ServerContext.GetSharedLogic().IszrDefaultRole, "aktualizace offline ruian DB"))
+              if (!services.NactiDleAdresaKod(aP.AdresniMistoKod, ServerContext.GetSharedLogic().IszrDefaultRole, "aktualizace offline ruian DB"))
               {
                 throw new GException(21900007, 21900007, aP.UliceKod, aP.AdresniMistoKod.ToString(), services.ErrInfoTxt);
               }
@@ -339,13 +329,12 @@ namespace Telvovio.SzrRuian.Server
             GSzrsadr sadr = new GSzrsadr();
             if (!typCisDomoExistuje)
             {
-              GSzrsadrDsDataSet ds = new GSzrsadrDsDataSet();
-              ds = sadr.SeznamAdres((GInt32)aP.AdresniMistoKod, null, false);
+              GSzrsadrDsDataSet ds = sadr.SeznamAdres(aP.AdresniMistoKod, null, false);
               // An address not yet stored and missing from the building section keeps the
               // TypCislaDomovnihoKod it already had.
               if (ds.Seznam.Count > 0)
               {
-                aP.TypCislaDomovnihoKod = (int)ds.Seznam[0].typ_cis_dom_kod;
+                aP.TypCislaDomovnihoKod = ds.Seznam[0].typ_cis_dom_kod;
                 typCisDomoExistuje = true;
               }
             }
@@ -354,9 +343,8 @@ namespace Telvovio.SzrRuian.Server
             // The save is committed before the checks below run. A mismatch therefore throws, but
             // the saved row stays in the database.
             this.RuianUlozAdresu1(aP, platnostOd, platnostDo, aktivita);
-            GSzrsadrDsDataSet dsA = new GSzrsadrDsDataSet();
             // Reads the row back so that the stored values can be compared with the file.
-            dsA = sadr.SeznamAdres((GInt32)aP.AdresniMistoKod, null, false);
+            GSzrsadrDsDataSet dsA = sadr.SeznamAdres(aP.AdresniMistoKod, null, false);
             if (dsA.Seznam.Count > 0)
             {
               // ulice_kod 0 in the database means the address has no street. It is an error if the
@@ -364,8 +352,8 @@ namespace Telvovio.SzrRuian.Server
               // none.
               if (dsA.Seznam[0].ulice_kod == 0)
               {
-                if (temp.Data.AdresniMista[pos].Ulice != null)
-                  if (temp.Data.AdresniMista[pos].Ulice.KodSpecified)
+                if (vymennyFormat.Data.AdresniMista[pos].Ulice != null)
+                  if (vymennyFormat.Data.AdresniMista[pos].Ulice.KodSpecified)
                   {
                     throw new GException(
                       21900017,
@@ -375,7 +363,7 @@ namespace Telvovio.SzrRuian.Server
               }
               else
               {
-                if (temp.Data.AdresniMista[pos].Ulice == null)
+                if (vymennyFormat.Data.AdresniMista[pos].Ulice == null)
                 {
                   throw new GException(
                       21900018,
@@ -396,7 +384,7 @@ namespace Telvovio.SzrRuian.Server
               // Both values are compared as text, so the comparison depends on how each type
               // prints null or empty.
               if (dsA.Seznam[0].cislo_domovni.ToString() !=
-                  temp.Data.AdresniMista[pos].CisloDomovni.ToString())
+                  vymennyFormat.Data.AdresniMista[pos].CisloDomovni.ToString())
               {
                 throw new GException(
                     21900024,
@@ -404,7 +392,7 @@ namespace Telvovio.SzrRuian.Server
                     aP.AdresniMistoKod.ToString());
               }
               if (dsA.Seznam[0].cislo_orientacni.ToString() !=
-                 temp.Data.AdresniMista[pos].CisloOrientacni.ToString())
+                 vymennyFormat.Data.AdresniMista[pos].CisloOrientacni.ToString())
               {
                 throw new GException(
                     21900021,
@@ -412,7 +400,7 @@ namespace Telvovio.SzrRuian.Server
                     aP.AdresniMistoKod.ToString());
               }
               if (dsA.Seznam[0].cislo_or_pismeno.ToString() != ""
-                  && temp.Data.AdresniMista[pos].CisloOrientacniPismeno == null)
+                  && vymennyFormat.Data.AdresniMista[pos].CisloOrientacniPismeno == null)
               {
                 throw new GException(
                    21900022,
@@ -420,10 +408,10 @@ namespace Telvovio.SzrRuian.Server
                    aP.AdresniMistoKod.ToString());
               }
 
-              if (temp.Data.AdresniMista[pos].CisloOrientacniPismeno == null
+              if (vymennyFormat.Data.AdresniMista[pos].CisloOrientacniPismeno == null
               || dsA.Seznam[0].cislo_or_pismeno.ToString() == "")
               {
-                if (temp.Data.AdresniMista[pos].CisloOrientacniPismeno != null)
+                if (vymennyFormat.Data.AdresniMista[pos].CisloOrientacniPismeno != null)
                 {
                   throw new GException(
                       21900027,
@@ -432,9 +420,9 @@ namespace Telvovio.SzrRuian.Server
                 }
               }
 
-              if (temp.Data.AdresniMista[pos].CisloOrientacniPismeno != null
+              if (vymennyFormat.Data.AdresniMista[pos].CisloOrientacniPismeno != null
                 && dsA.Seznam[0].cislo_or_pismeno.ToString() !=
-                 temp.Data.AdresniMista[pos].CisloOrientacniPismeno.ToString())
+                 vymennyFormat.Data.AdresniMista[pos].CisloOrientacniPismeno.ToString())
               {
                 throw new GException(
                     21900023,
@@ -1058,9 +1046,8 @@ namespace Telvovio.SzrRuian.Server
       try
       {
         GInsertUpdateBuilder update = new GInsertUpdateBuilder();
-        // 030 is decimal 30, because C# has no octal literals. This matches typ_registr = 30 in
-        // GetDatAkt.
-        update.AddKey("typ_registr", new GInt16(030));
+        // The same register type as typ_registr = 30 in GetDatAkt.
+        update.AddKey("typ_registr", new GInt16(30));
         update.Add("dat_akt", datumDo);
         update.Add("ixs_lpc", SessionInfo.IxsLpc);
 
@@ -1086,31 +1073,31 @@ namespace Telvovio.SzrRuian.Server
     /// Null values, and values whose text is empty, are stored as 0. The building is always saved
     /// with activity 100.
     /// </summary>
-    private bool UlozStavebniObjekt(GInt32 sobjKod, GInt32 momKod, GInt32 castObceKod, GDecimal idBodovyIskn)
+    private bool UlozStavebniObjekt(GInt32 sobjKod, GInt32 momKod, GInt32 castObceKod, GDecimal idBudovyIskn)
     {
       GSzrsobj sobj = new GSzrsobj();
       if (sobjKod == null || sobjKod.ToString().IsNullOrEmpty())
       {
-        sobjKod = (GInt32)0;
+        sobjKod = 0;
       }
 
       if (momKod == null || momKod.ToString().IsNullOrEmpty())
       {
-        momKod = (GInt32)0;
+        momKod = 0;
       }
 
       if (castObceKod == null || castObceKod.ToString().IsNullOrEmpty())
       {
-        castObceKod = (GInt32)0;
+        castObceKod = 0;
       }
 
-      if (idBodovyIskn == null || idBodovyIskn.ToString().IsNullOrEmpty())
+      if (idBudovyIskn == null || idBudovyIskn.ToString().IsNullOrEmpty())
       {
-        idBodovyIskn = (GDecimal)0;
+        idBudovyIskn = 0;
       }
 
       GInt16 aktivita = new GInt16(100);
-      sobj.Uloz(sobjKod, momKod, castObceKod, aktivita, idBodovyIskn, false);
+      sobj.Uloz(sobjKod, momKod, castObceKod, aktivita, idBudovyIskn, false);
       return true;
     }
   }
