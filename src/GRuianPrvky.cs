@@ -31,11 +31,10 @@ namespace Telvovio.SzrRuian.Server
 		/// </summary>
 		public string CtiOkresy()
 		{
-			GSzrsokrDataset.SeznamDataTable dt = new GSzrsokrDataset.SeznamDataTable();
-			dt = NactiOkresy(true);
+			GSzrsokrDataset.SeznamDataTable dt = NactiOkresy(true);
 
 			//request
-			RuianCtiPrvekOkres2ResponseType iszrResponse = new RuianCtiPrvekOkres2ResponseType();
+			RuianCtiPrvekOkres2ResponseType iszrResponse;
 			foreach (GSzrsokrDataset.SeznamRow row in dt.Rows)
 			{
 				// The request id is kept on the row itself, because the second loop uses it to
@@ -72,12 +71,11 @@ namespace Telvovio.SzrRuian.Server
 		/// </summary>
 		public string CtiObce()
 		{
-            GSzrsobeDataset.SeznamDataTable dt = new GSzrsobeDataset.SeznamDataTable();
 			// Only municipalities whose last change carries the change marker in NactiObce are
 			// refreshed.
-			dt = NactiObce(true);
+			GSzrsobeDataset.SeznamDataTable dt = NactiObce(true);
 
-			RuianCtiPrvekObec2ResponseType iszrResponse = new RuianCtiPrvekObec2ResponseType();
+			RuianCtiPrvekObec2ResponseType iszrResponse;
 			foreach (GSzrsobeDataset.SeznamRow row in dt.Rows)
 			{
 				iszrResponse = CtiPrvekObec(row.obec_kod);
@@ -119,7 +117,6 @@ namespace Telvovio.SzrRuian.Server
         {
             RuianCtiPrvekOkres2Type req = new RuianCtiPrvekOkres2Type();
             GIszrRuianCtiPrvekOkres2 webService = new GIszrRuianCtiPrvekOkres2();
-            RuianCtiPrvekOkres2ResponseType response = new RuianCtiPrvekOkres2ResponseType();
             webService.SetConfig(m_iszrConfig);
 
             //autorizace
@@ -129,9 +126,7 @@ namespace Telvovio.SzrRuian.Server
             req.Zadost = new RuianCtiPrvekOkres2TypeZadost() { RuianCtiPrvekOkres2Data = new CtiOkresDotazType() { Kod = okresKod, PozadovaneUdaje = new OkresPolozkyType() { VsechnyInformaceSpecified = true, VsechnyInformace = true, Vusc = new VuscPolozkyBaseType() { VsechnyInformaceSpecified = true, VsechnyInformace = true } }} };
 
             // The answer data is read later from the queue with the id in OdpovedInfo.
-            response = webService.IszrRuianCtiPrvekOkres2(req);
-
-            return response;
+            return webService.IszrRuianCtiPrvekOkres2(req);
         }
         /// <summary>
         /// Finds the district answer among the queued results. When the status is not OK or OK with
@@ -142,14 +137,13 @@ namespace Telvovio.SzrRuian.Server
         {
             GIszrAsyncOdpovedZFronty fronta = new GIszrAsyncOdpovedZFronty();
             IszrAsyncOdpovedZFrontyType req = new IszrAsyncOdpovedZFrontyType();
-            IszrAsyncOdpovedZFrontyResponseTypeGINIS response = new IszrAsyncOdpovedZFrontyResponseTypeGINIS();
             RuianCtiPrvekOkres2ResponseType ret = new RuianCtiPrvekOkres2ResponseType();
 
             fronta.SetConfig(m_iszrConfig);
 
             req.Zadost = new IszrAsyncOdpovedZFrontyTypeZadost() { IszrAsyncOdpovedZFrontyData = new IszrAsyncOdpovedZFrontyTypeZadostIszrAsyncOdpovedZFrontyData() { IszrZadostId = iszrId } };
 
-            response = fronta.IszrAsyncOdpovedZFrontyParsed(req);
+            IszrAsyncOdpovedZFrontyResponseTypeGINIS response = fronta.IszrAsyncOdpovedZFrontyParsed(req);
 
             if (response.IszrResult.OdpovedInfo.Status.VysledekKod == VysledekKodType.OK || response.IszrResult.OdpovedInfo.Status.VysledekKod == VysledekKodType.OKWithWarnings)
             {
@@ -179,7 +173,6 @@ namespace Telvovio.SzrRuian.Server
         {
             RuianCtiPrvekObec2Type req = new RuianCtiPrvekObec2Type();
             GIszrRuianCtiPrvekObec2 webService = new GIszrRuianCtiPrvekObec2();
-            RuianCtiPrvekObec2ResponseType response = new RuianCtiPrvekObec2ResponseType();
             webService.SetConfig(m_iszrConfig);
 
             //autorizace
@@ -187,8 +180,7 @@ namespace Telvovio.SzrRuian.Server
 
             //zadost
             req.Zadost = new RuianCtiPrvekObec2TypeZadost() { RuianCtiPrvekObec2Data = new CtiObecDotazType() { Kod = obecKod, PozadovaneUdaje = new ObecPolozkyType() { VsechnyInformaceSpecified = true, VsechnyInformace = true, Pou = new PouPolozkyBaseType() { VsechnyInformaceSpecified = true, VsechnyInformace = true, Orp = new OrpPolozkyBaseType() { VsechnyInformaceSpecified = true, VsechnyInformace = true } } }} };
-            response = webService.IszrRuianCtiPrvekObec2(req);
-            return response;
+            return webService.IszrRuianCtiPrvekObec2(req);
         }
 
         /// <summary>
@@ -199,14 +191,13 @@ namespace Telvovio.SzrRuian.Server
         {
             GIszrAsyncOdpovedZFronty fronta = new GIszrAsyncOdpovedZFronty();
             IszrAsyncOdpovedZFrontyType req = new IszrAsyncOdpovedZFrontyType();
-            IszrAsyncOdpovedZFrontyResponseTypeGINIS response = new IszrAsyncOdpovedZFrontyResponseTypeGINIS();
             RuianCtiPrvekObec2ResponseType ret = new RuianCtiPrvekObec2ResponseType();
 
             fronta.SetConfig(m_iszrConfig);
 
             req.Zadost = new IszrAsyncOdpovedZFrontyTypeZadost() { IszrAsyncOdpovedZFrontyData = new IszrAsyncOdpovedZFrontyTypeZadostIszrAsyncOdpovedZFrontyData() { IszrZadostId = iszrId } };
 
-            response = fronta.IszrAsyncOdpovedZFrontyParsed(req);
+            IszrAsyncOdpovedZFrontyResponseTypeGINIS response = fronta.IszrAsyncOdpovedZFrontyParsed(req);
 
             if (response.IszrResult.OdpovedInfo.Status.VysledekKod == VysledekKodType.OK || response.IszrResult.OdpovedInfo.Status.VysledekKod == VysledekKodType.OKWithWarnings)
             {
