@@ -44,8 +44,7 @@ namespace Telvovio.SzrRuian.Server
         /// <returns>Instance Iszr.Interface.RuianVyhledejAdresuResponseType (IszrOdpovedAbstractType + specifické data jsou v RuianOdpoved).</returns>
         public RuianVyhledejAdresuResponseType VyhledejAdresu(RuianVyhledejAdresuType parametry)
         {
-            RuianVyhledejAdresuResponseType vysl = new RuianVyhledejAdresuResponseType();
-            vysl = IszrCtiPrvekAdresniMisto(parametry);
+            RuianVyhledejAdresuResponseType vysl = IszrCtiPrvekAdresniMisto(parametry);
             // Each address found is saved locally, so a search also fills the local store with the
             // limited listing it returns.
             if (vysl.RuianOdpoved != null && vysl.RuianOdpoved.RuianVyhledejAdresuDataResponse != null)
@@ -72,9 +71,6 @@ namespace Telvovio.SzrRuian.Server
             GIszrRuianVyhledejAdresu _iszrObj = new GIszrRuianVyhledejAdresu();
             _iszrObj.SetConfig(m_iszrConfig);
 
-            // autorizace is read but not passed on; the request object itself carries the
-            // authorisation info to the service.
-            var autorizace = ((IszrZadostAbstractType)parametry).AutorizaceInfo;
             return _iszrObj.IszrRuianVyhledejAdresu(parametry);
         }
 
@@ -98,7 +94,6 @@ namespace Telvovio.SzrRuian.Server
             // runs with an empty municipality name.
             if (vysl.AdresniMisto.Ulice.KodSpecified)
             {
-                int ulKod = vysl.AdresniMisto.Ulice.Kod;
                 nazevObec = vysl.AdresniMisto.Ulice.Obec.Nazev;
             }
             RuianVyhledejAdresuType request = new RuianVyhledejAdresuType();
@@ -180,10 +175,9 @@ namespace Telvovio.SzrRuian.Server
                 }
                 else
                 {
-                    GRuianCommon RuianObj = new GRuianCommon();
-                    AdresaPolozkovaType1 p = new AdresaPolozkovaType1();
-                    p = adresaVysl.RuianOdpoved.RuianCtiAdresu2DataResponse.Adresa.PolozkovaAdresa;
-                    RuianObj.RuianUlozAdresu1(p);
+                    GRuianCommon ruianObj = new GRuianCommon();
+                    AdresaPolozkovaType1 p = adresaVysl.RuianOdpoved.RuianCtiAdresu2DataResponse.Adresa.PolozkovaAdresa;
+                    ruianObj.RuianUlozAdresu1(p);
                     vysl = true;
                 }
             }
@@ -206,7 +200,7 @@ namespace Telvovio.SzrRuian.Server
 
         private Telvovio.Iszr.Interface.RuianSouboryZmenResponseType GetAsyncResponseSeznamZmen(ISZRConfiguration config, string IszrZadostId)
         {
-            Telvovio.Iszr.Interface.RuianSouboryZmenResponseType RuianSouboryZmenResponseTypeResult = null;
+            Telvovio.Iszr.Interface.RuianSouboryZmenResponseType vysledek = null;
 
             GIszrAsyncOdpovedZFronty iszrAsyncOdpovedZFronty = new GIszrAsyncOdpovedZFronty();
 
@@ -215,16 +209,16 @@ namespace Telvovio.SzrRuian.Server
             config.WS_SyncMode = true;
             iszrAsyncOdpovedZFronty.SetConfig(config);
 
-            Telvovio.Iszr.Interface.IszrAsyncOdpovedZFrontyType iszrAsyncOdpovedZFrontyType2 = new Telvovio.Iszr.Interface.IszrAsyncOdpovedZFrontyType();
+            Telvovio.Iszr.Interface.IszrAsyncOdpovedZFrontyType req = new Telvovio.Iszr.Interface.IszrAsyncOdpovedZFrontyType();
 
             // Code of the asynchronous service whose queued answer is fetched; it must match the
             // service that created the request identified by IszrZadostId.
-            iszrAsyncOdpovedZFrontyType2.KodAsyncSluzby = "E39";
+            req.KodAsyncSluzby = "E39";
 
-            iszrAsyncOdpovedZFrontyType2.Zadost = new Telvovio.Iszr.Interface.IszrAsyncOdpovedZFrontyTypeZadost();
-            iszrAsyncOdpovedZFrontyType2.Zadost.IszrAsyncOdpovedZFrontyData = new Telvovio.Iszr.Interface.IszrAsyncOdpovedZFrontyTypeZadostIszrAsyncOdpovedZFrontyData();
+            req.Zadost = new Telvovio.Iszr.Interface.IszrAsyncOdpovedZFrontyTypeZadost();
+            req.Zadost.IszrAsyncOdpovedZFrontyData = new Telvovio.Iszr.Interface.IszrAsyncOdpovedZFrontyTypeZadostIszrAsyncOdpovedZFrontyData();
 
-            iszrAsyncOdpovedZFrontyType2.Zadost.IszrAsyncOdpovedZFrontyData.IszrZadostId = IszrZadostId;
+            req.Zadost.IszrAsyncOdpovedZFrontyData.IszrZadostId = IszrZadostId;
            
             int retryNo = 0;
             Telvovio.Iszr.Interface.IszrAsyncOdpovedZFrontyResponseTypeGINIS vysl = null;
@@ -235,7 +229,7 @@ namespace Telvovio.SzrRuian.Server
                     // The wait comes before every call, including the first, so one pass always
                     // takes at least 15 s and five failed passes take about 75 s.
                     System.Threading.Thread.Sleep(15000);//15sek)
-                    vysl  = iszrAsyncOdpovedZFronty.IszrAsyncOdpovedZFrontyParsed(iszrAsyncOdpovedZFrontyType2);
+                    vysl  = iszrAsyncOdpovedZFronty.IszrAsyncOdpovedZFrontyParsed(req);
                     if (vysl != null)
                     {
                         break;
@@ -268,12 +262,12 @@ namespace Telvovio.SzrRuian.Server
             {
                 if (obj is Telvovio.Iszr.Interface.RuianSouboryZmenResponseType)
                 {
-                    RuianSouboryZmenResponseTypeResult = obj as Telvovio.Iszr.Interface.RuianSouboryZmenResponseType;
+                    vysledek = obj as Telvovio.Iszr.Interface.RuianSouboryZmenResponseType;
                     break;
                 }
             }
 
-            return RuianSouboryZmenResponseTypeResult;
+            return vysledek;
         }
 
         /// <summary>
@@ -286,12 +280,10 @@ namespace Telvovio.SzrRuian.Server
         {
             try
             {
-                string sZipSoubor = "";
-
                 // Both paths live in the shared temp folder. For an URL ending in "x.xml.zip",
                 // sZipSoubor is "<temp>x.xml.zip" and tempSoubor is "<temp>x.xml". Files with the
                 // same name from an earlier run are overwritten.
-                sZipSoubor = System.IO.Path.GetTempPath() + System.IO.Path.GetFileName(url);
+                string sZipSoubor = System.IO.Path.GetTempPath() + System.IO.Path.GetFileName(url);
                 tempSoubor = System.IO.Path.GetTempPath() + System.IO.Path.GetFileNameWithoutExtension(sZipSoubor);
 
                 byte[] fileData;
@@ -491,8 +483,7 @@ namespace Telvovio.SzrRuian.Server
             string name = "Nezdařilo se nastavit config SZR.";
             List<string> vysl = new List<string>();
             Telvovio.Iszr.Interface.ISZRConfiguration config = new Telvovio.Iszr.Server.GISZRConfigurationFactory().CreateISZRGINISConfiguration();
-            GIszrRuianSouboryZmen _iszrObj;
-            _iszrObj = new GIszrRuianSouboryZmen();
+            GIszrRuianSouboryZmen _iszrObj = new GIszrRuianSouboryZmen();
 
             //jen pro ladeni
             config.WS_SyncMode = false;
@@ -508,45 +499,45 @@ namespace Telvovio.SzrRuian.Server
             try
             {
                 name = "Nezdařilo se získat seznam změn pomocí WS SZR.";
-                Telvovio.Iszr.Interface.RuianSouboryZmenResponseType mainTypeSync = GetAsyncResponseSeznamZmen(config, zadostId);
+                Telvovio.Iszr.Interface.RuianSouboryZmenResponseType odpoved = GetAsyncResponseSeznamZmen(config, zadostId);
                 // No usable answer is an error: the status text built below is thrown and
                 // reported under the current name.
-                if (mainTypeSync == null || mainTypeSync.RuianOdpoved == null)
+                if (odpoved == null || odpoved.RuianOdpoved == null)
                 {
-                    string infoKontrolaZipu = "";
+                    string infoVysledek = "";
 
                     name = "Nezdařilo se přečíst výsledek seznamu změn z SZR.";
-                    if (mainTypeSync == null)
+                    if (odpoved == null)
                     {
-                        infoKontrolaZipu = "Ověření proběhlo s výsledkem null";
+                        infoVysledek = "Ověření proběhlo s výsledkem null";
                     }
                     else
                     {
-                        infoKontrolaZipu = "Ověření proběhlo s výsledkem " + mainTypeSync.OdpovedInfo.Status.VysledekKod.ToString();
+                        infoVysledek = "Ověření proběhlo s výsledkem " + odpoved.OdpovedInfo.Status.VysledekKod.ToString();
                         // Only the first detail is used; an empty array would throw and be
                         // reported under the current name.
-                        if (mainTypeSync.OdpovedInfo.Status.VysledekDetail != null)
+                        if (odpoved.OdpovedInfo.Status.VysledekDetail != null)
                         {
-                            infoKontrolaZipu = infoKontrolaZipu + " (" + mainTypeSync.OdpovedInfo.Status.VysledekDetail[0].VysledekSubKod.ToString() + ")";
+                            infoVysledek = infoVysledek + " (" + odpoved.OdpovedInfo.Status.VysledekDetail[0].VysledekSubKod.ToString() + ")";
                         }
-                        if (mainTypeSync.OdpovedInfo.Status.VysledekDetail != null)
+                        if (odpoved.OdpovedInfo.Status.VysledekDetail != null)
                         {
-                            infoKontrolaZipu = infoKontrolaZipu + "\r\n" + mainTypeSync.OdpovedInfo.Status.VysledekDetail[0].VysledekPopis;
+                            infoVysledek = infoVysledek + "\r\n" + odpoved.OdpovedInfo.Status.VysledekDetail[0].VysledekPopis;
                         }
                     }
                     
-                    throw new Exception(infoKontrolaZipu);
+                    throw new Exception(infoVysledek);
                 }
                 else
                 {
                     name = "Nezdařilo se rozebrat výsledek seznamu změn z SZR.";
-                    if (mainTypeSync.RuianOdpoved.RuianSouboryZmenDataResponse != null)
+                    if (odpoved.RuianOdpoved.RuianSouboryZmenDataResponse != null)
                     {
-                        int i = mainTypeSync.RuianOdpoved.RuianSouboryZmenDataResponse.Odpoved.SeznamSouboru.Length;
+                        int i = odpoved.RuianOdpoved.RuianSouboryZmenDataResponse.Odpoved.SeznamSouboru.Length;
                         name = "Nezdařilo se rozebrat pole seznamu změn z SZR.";
-                        for (i = 0; i < mainTypeSync.RuianOdpoved.RuianSouboryZmenDataResponse.Odpoved.SeznamSouboru.Length; i++)
+                        for (i = 0; i < odpoved.RuianOdpoved.RuianSouboryZmenDataResponse.Odpoved.SeznamSouboru.Length; i++)
                         {
-                            vysl.Add(mainTypeSync.RuianOdpoved.RuianSouboryZmenDataResponse.Odpoved.SeznamSouboru[i].UrlSouboru);
+                            vysl.Add(odpoved.RuianOdpoved.RuianSouboryZmenDataResponse.Odpoved.SeznamSouboru[i].UrlSouboru);
                         }
                         // Sorted in ordinal-by-culture string order of the URLs, so callers
                         // process files in that order rather than in the order received.
