@@ -75,7 +75,7 @@ namespace Telvovio.SzrRuian.Server
 		///</summary>
 		public void Uloz(GString davka, GString soubor, GInt16 vysl_zprac) {
 			String verzeAlg = "20140409";
-			String verzeTxt = ((GInt16)ServerContext.GetSessionInfo().VerzeDb).ToString() + "."  + ((GInt16)ServerContext.GetSessionInfo().SubVerzeDb).ToString() + "." + ((GInt16)ServerContext.GetSessionInfo().SubVerzeAdz).ToString();
+			String verzeTxt = ServerContext.GetSessionInfo().VerzeDb.ToString() + "."  + ServerContext.GetSessionInfo().SubVerzeDb.ToString() + "." + ServerContext.GetSessionInfo().SubVerzeAdz.ToString();
 			if (ServerContext.TestMinDbVersion(372, 3, 9)) {
 				this.Uloz(davka, soubor, verzeAlg, verzeTxt, vysl_zprac);
 			}
@@ -153,7 +153,7 @@ namespace Telvovio.SzrRuian.Server
 				if (newTransaction) {
 					Rollback();
 				}
-				throw new GException(21900030, (UInt32)21900016, ex);
+				throw new GException(21900030, 21900016, ex);
 			}
 			finally {
 				if (newTransaction) {

@@ -92,7 +92,7 @@ namespace Telvovio.SzrRuian.Server
 				wb = VytvorFiltrySeznamuAdres(filters);
 			}
 			
-			return (GInt32)Database.SQL.SelectCount(@"SELECT COUNT(*) " +
+			return Database.SQL.SelectCount(@"SELECT COUNT(*) " +
 			" FROM vas.szrsadr " +
 			" WHERE " + wb.Where, wb.Parameters);
 		}
@@ -193,7 +193,7 @@ namespace Telvovio.SzrRuian.Server
 				throw;
 			}
 			catch (Exception ex) {
-				throw new GException(21900004, (UInt32)21900004, ex);
+				throw new GException(21900004, 21900004, ex);
 			}
 			finally {
 				if (newTransaction) {
@@ -231,7 +231,7 @@ namespace Telvovio.SzrRuian.Server
 				throw;
 			}
 			catch (Exception ex) {
-				throw new GException(21900031, (UInt32)21900004, ex);
+				throw new GException(21900031, 21900004, ex);
 			}
 			finally {
 				if (newTransaction) {
@@ -276,7 +276,7 @@ namespace Telvovio.SzrRuian.Server
 				if (newTransaction) {
 					Rollback();
 				}
-				throw new GException(21900016, (UInt32)21900012, ex);
+				throw new GException(21900016, 21900012, ex);
 			}
 			finally {
 				if (newTransaction) {

@@ -27,7 +27,7 @@ namespace Telvovio.SzrRuian.Server
 		/// <param name="cast_obce_kod"></param>
 		/// <param name="aktivita"></param>
 		[GTransactionException(39900001, 39900001)]
-		private void Trans_Commit_Uloz(GInt32 sobj_kod, GInt32 mom_kod, GInt32 cast_obce_kod, GInt16 aktivita, GDecimal id_bodovy_iskn) {
+		private void Trans_Commit_Uloz(GInt32 sobj_kod, GInt32 mom_kod, GInt32 cast_obce_kod, GInt16 aktivita, GDecimal id_budovy_iskn) {
 			GInsertUpdateBuilder ib = new GInsertUpdateBuilder();
 			ib.AddKey("sobj_kod", sobj_kod);
 		
@@ -38,7 +38,7 @@ namespace Telvovio.SzrRuian.Server
 			ib.Add("aktivita", aktivita);
 			ib.AddDirect("dat_zmena", DBC.Sysdate);
 			ib.Add("zmenu_prov", SessionInfo.IxsZmp);
-			ib.Add("id_budovy_iskn", id_bodovy_iskn);
+			ib.Add("id_budovy_iskn", id_budovy_iskn);
 		
 			ib.RunInsertOrUpdate(Database, "szrsobj", true);
 		
@@ -60,8 +60,8 @@ namespace Telvovio.SzrRuian.Server
 		[System.Diagnostics.DebuggerNonUserCode]
 		[System.CodeDom.Compiler.GeneratedCode("GALServerGenerator482", "482.69.0.0")]
 		[GTransactionException(39900001, 39900001)]
-		void IGSzrsobj.Uloz(GInt32 sobj_kod, GInt32 mom_kod, GInt32 cast_obce_kod, GInt16 aktivita, GDecimal id_bodovy_iskn) {
-			this.Uloz(sobj_kod, mom_kod, cast_obce_kod, aktivita, id_bodovy_iskn, true);
+		void IGSzrsobj.Uloz(GInt32 sobj_kod, GInt32 mom_kod, GInt32 cast_obce_kod, GInt16 aktivita, GDecimal id_budovy_iskn) {
+			this.Uloz(sobj_kod, mom_kod, cast_obce_kod, aktivita, id_budovy_iskn, true);
 		}
 		#endregion
 
@@ -72,12 +72,12 @@ namespace Telvovio.SzrRuian.Server
 		[System.Diagnostics.DebuggerNonUserCode]
 		[System.CodeDom.Compiler.GeneratedCode("GALServerGenerator482", "482.69.0.0")]
 		[GTransactionException(39900001, 39900001)]
-		public void Uloz(GInt32 sobj_kod, GInt32 mom_kod, GInt32 cast_obce_kod, GInt16 aktivita, GDecimal id_bodovy_iskn, bool newTransaction = false) {
+		public void Uloz(GInt32 sobj_kod, GInt32 mom_kod, GInt32 cast_obce_kod, GInt16 aktivita, GDecimal id_budovy_iskn, bool newTransaction = false) {
 			try {
 				if (newTransaction) {
 					ReinitServerContext();
 				}
-				Trans_Commit_Uloz(sobj_kod, mom_kod, cast_obce_kod, aktivita, id_bodovy_iskn);
+				Trans_Commit_Uloz(sobj_kod, mom_kod, cast_obce_kod, aktivita, id_budovy_iskn);
 				if (newTransaction) {
 					Commit();
 				}
@@ -92,7 +92,7 @@ namespace Telvovio.SzrRuian.Server
 				if (newTransaction) {
 					Rollback();
 				}
-				throw new GException(39900001, (UInt32)39900001, ex);
+				throw new GException(39900001, 39900001, ex);
 			}
 			finally {
 				if (newTransaction) {

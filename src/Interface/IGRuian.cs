@@ -28,6 +28,6 @@ namespace Telvovio.SzrRuian.Interface
 
   public interface IGSzrsobj
   {
-    void Uloz(GInt32 sobj_kod, GInt32 mom_kod, GInt32 cast_obce_kod, GInt16 aktivita, GDecimal id_bodovy_iskn);
+    void Uloz(GInt32 sobj_kod, GInt32 mom_kod, GInt32 cast_obce_kod, GInt16 aktivita, GDecimal id_budovy_iskn);
   }
 }
