@@ -807,7 +807,7 @@ namespace Telvovio.SzrRuian.Server
     /// </summary>
     public AdresaPolozkovaType GetAdresaPolozkovaType(AdresaType4 adresa)
     {
-      AdresaPolozkovaType type1 = new AdresaPolozkovaType()
+      AdresaPolozkovaType kopie = new AdresaPolozkovaType()
       {
         AdresniMistoKod = adresa.AdresniMistoKod,
         AdresniMistoKodSpecified = adresa.AdresniMistoKodSpecified,
@@ -839,11 +839,11 @@ namespace Telvovio.SzrRuian.Server
 
       };
 
-      return type1;
+      return kopie;
     }
     public AdresaType4 GetAdresaType2(AdresaPolozkovaType adresa)
     {
-      AdresaType4 type1 = new AdresaType4()
+      AdresaType4 kopie = new AdresaType4()
       {
         AdresniMistoKod = adresa.AdresniMistoKod,
         AdresniMistoKodSpecified = adresa.AdresniMistoKodSpecified,
@@ -874,7 +874,7 @@ namespace Telvovio.SzrRuian.Server
 
 
       };
-      return type1;
+      return kopie;
     }
 
 
